@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class dogsactive : MonoBehaviour
+{
+    public GameObject[] germanshepherds;
+    bool completed;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Restores normal time in case the previous scene left the game paused.
+        Time.timeScale = 1.0f;
+
+        // Only the first two entries are hidden. gameplay.count picks the one to show and must be
+        // a valid index.
+        for (int i = 0; i < 2; i++)
+        {
+
+            germanshepherds[i].SetActive(false);
+        }
+        germanshepherds[gameplay.count].SetActive(true);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
