@@ -110,6 +110,20 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger {
     void Start(){
         // Every LevelX method moves m_groundPlayer, so this must run before any level is started.
         m_groundPlayer = m_GameManager.GetComponent<inAppPurchaseController>().getCurrentChoice();
+        // The level menu sets LevelState.CurrentLevel before this scene loads.
+        switch (LevelState.CurrentLevel){
+            case 1: LevelOne(); break;
+            case 2: LevelTwo(); break;
+            case 3: LevelThree(); break;
+            case 4: LevelFour(); break;
+            case 5: LevelFive(); break;
+            case 6: LevelSix(); break;
+            case 7: LevelSeven(); break;
+            case 8: LevelEight(); break;
+            case 9: LevelNine(); break;
+            case 10: LevelTen(); break;
+        }
+        m_GameManager.GetComponent<GameManagerMaster>().ShowStartPopUp();
     }
 
     /// <summary>

@@ -11,9 +11,8 @@ public class dogsactive : MonoBehaviour
         // Restores normal time in case the previous scene left the game paused.
         Time.timeScale = 1.0f;
 
-        // Only the first two entries are hidden. gameplay.count picks the one to show and must be
-        // a valid index.
-        for (int i = 0; i < 2; i++)
+        // All entries are hidden. gameplay.count picks the one to show and must be a valid index.
+        for (int i = 0; i < germanshepherds.Length; i++)
         {
 
             germanshepherds[i].SetActive(false);
