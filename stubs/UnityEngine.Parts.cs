@@ -161,15 +161,10 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		/// <summary>Stand-in only: what it played last, and how loud.</summary>
+		/// <summary>Stand-in only: what it played last.</summary>
 		public AudioClip m_Played;
-		public float m_PlayedVolume;
 
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-			m_Played = clip;
-			m_PlayedVolume = volumeScale;
-		}
+		public void PlayOneShot(AudioClip clip, float volumeScale) { m_Played = clip; }
 	}
 
 	public class HeaderAttribute : Attribute

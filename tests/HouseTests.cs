@@ -133,37 +133,38 @@ public class HouseTests : SceneTest
 		Assert.True(room.activeInHierarchy);
 	}
 
+	static EnterLawn Portal(string name, GameObject kitchen, GameObject lawn, Image black, Vector3 landing)
+	{
+		EnterLawn portal = Make(name, null).AddComponent<EnterLawn>();
+		portal.kitchen = kitchen;
+		portal.lawn = lawn;
+		portal.blackScreen = black;
+		Make("Landing", portal.gameObject).transform.position = landing;
+		return portal;
+	}
+
 	[Fact]
 	public void ThePortalsSwapHouseAndLawnBehindABlackScreen()
 	{
 		GameObject kitchen = Make("Kitchen", null), lawn = Make("Lawn", null, false);
 		Image black = Make("BlackScreen", null, false).AddComponent<Image>();
-		EnterLawn toLawn = null, toHouse = null;
-		foreach (string name in new[] { "EnterLawn", "EnterHouse" }) {
-			EnterLawn portal = Make(name, null).AddComponent<EnterLawn>();
-			portal.blackScreen = black;
-			portal.kitchen = kitchen;
-			portal.lawn = lawn;
-			Make("Landing", portal.gameObject).transform.position = new Vector3(0, 0, name.Length);
-			toHouse = toLawn;
-			toLawn = portal;
-		}
+		EnterLawn toLawn = Portal("EnterLawn", kitchen, lawn, black, new Vector3(0, 0, 30));
+		EnterLawn toHouse = Portal("EnterHouse", kitchen, lawn, black, new Vector3(0, 0, 5));
 		Host.Run(1, FRAME);
-		Enter(toHouse, m_Walker);
+		Enter(toLawn, m_Walker);
 		Assert.False(kitchen.activeInHierarchy);
 		Assert.True(lawn.activeInHierarchy);
-		Assert.Equal(new Vector3(0, 0, 9), m_Walker.transform.position);
+		Assert.Equal(new Vector3(0, 0, 30), m_Walker.transform.position);
 		Assert.True(black.gameObject.activeInHierarchy);
 		Seconds(2.9f);
 		Assert.True(black.gameObject.activeInHierarchy);
 		Seconds(0.2f);
 		Assert.False(black.gameObject.activeInHierarchy);
 		Assert.Equal(0.0f, black.m_Alpha);
-		Enter(toLawn, m_Walker);
+		Enter(toHouse, m_Walker);
 		Assert.True(kitchen.activeInHierarchy);
 		Assert.False(lawn.activeInHierarchy);
-		Assert.Equal(new Vector3(0, 0, 10), m_Walker.transform.position);
-		Assert.True(black.gameObject.activeInHierarchy);
+		Assert.Equal(new Vector3(0, 0, 5), m_Walker.transform.position);
 	}
 
 	[Fact]

@@ -18,21 +18,23 @@ public class PlayerTests : SceneTest
 		Host.Run(1, 0.5f);
 		Assert.Equal(0.6f, animator.GetFloat("Vertical"), 3);
 		Assert.Equal(Math.Atan2(0.8, 0.6), animator.GetFloat("Horizontal"), 3);
-		AssertFacing(new Vector3((float)Math.Sin(Math.PI / 8), 0, (float)Math.Cos(Math.PI / 8)), m_Walker.transform);
 		Assert.Equal(-3.0f, body.velocity.y, 3);
 		Assert.Equal(0.4f, body.velocity.z, 3);
+		// 45 degrees a second for half a second.
+		Vector3 turned = new Vector3((float)Math.Sin(Math.PI / 8), 0, (float)Math.Cos(Math.PI / 8));
+		AssertFacing(turned, m_Walker.transform);
 
 		CFInput.SetAxis("Horizontal", 0.4f);
 		Host.Run(1, 0.5f);
 		Assert.Equal(0.0f, animator.GetFloat("Horizontal"));
-		AssertFacing(new Vector3((float)Math.Sin(Math.PI / 8), 0, (float)Math.Cos(Math.PI / 8)), m_Walker.transform);
+		AssertFacing(turned, m_Walker.transform);
 
 		CFInput.SetAxis("Horizontal", -1);
 		Time.timeScale = 0;
 		body.velocity = new Vector3(1, 2, 3);
 		Host.Run(1, 0.5f);
 		Assert.Equal(new Vector3(1, 2, 3), body.velocity);
-		AssertFacing(new Vector3((float)Math.Sin(Math.PI / 8), 0, (float)Math.Cos(Math.PI / 8)), m_Walker.transform);
+		AssertFacing(turned, m_Walker.transform);
 	}
 
 	[Fact]
