@@ -132,7 +132,8 @@ namespace UnityEngine
 
 		internal Coroutine(IEnumerator routine) { m_Routine = routine; }
 
-		/// <summary>Resumes on a later frame once the scaled time of its wait has passed.</summary>
+		/// <summary>Resumes on a later frame once the scaled time of its wait has passed (give or take the
+		/// rounding of the summed float frame lengths).</summary>
 		internal bool Due { get { return m_Frame < Host.s_Frame && Host.s_Time + 0.0001 >= m_ResumeAt; } }
 
 		internal bool Step()
