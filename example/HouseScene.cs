@@ -47,8 +47,8 @@ public class HouseScene
 			m_Starts[level].transform.position = new Vector3(level, 0, 2 * level);
 			m_Objects[level] = Make("Objects" + level, levels, false);
 			m_Specifics[level] = Make("Specifics" + level, levels, false);
-			// Children 0 to 4, the odd ones hidden; child 1 is the next step, holding a target with its item, and the goal
-			// (the fire of levels 5 and 10, the washed cloth of level 6).
+			// Children 0 to 4, the odd ones hidden; child 1 is the next step, holding a target with its
+			// item, and the goal (the fire of levels 5 and 10, the washed cloth of level 6).
 			for (int child = 0; child < 5; child++) {
 				Make("Step" + child, m_Specifics[level], child % 2 == 0);
 			}

@@ -255,8 +255,10 @@ namespace UnityEngine
 
 		internal static void Call(Component target, string methodName, object value)
 		{
+			if (!(target is MonoBehaviour))
+				return;
 			MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null && target is MonoBehaviour)
+			if (method != null)
 				method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
 		}
 	}

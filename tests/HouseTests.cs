@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Utiltiy;
 using Xunit;
+using static HouseScene;
 
 /// <summary>Jobs 9 to 13: the doors and their rooms, the lawn and the passenger.</summary>
 public class HouseTests : SceneTest

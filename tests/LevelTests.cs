@@ -1,6 +1,7 @@
 using UnityEngine;
 using Utiltiy;
 using Xunit;
+using static HouseScene;
 
 /// <summary>Jobs 1 to 7 and 20: a level's start, its tasks, its goal and the tutorial pause.</summary>
 public class LevelTests : SceneTest

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static HouseScene;
 
 /// <summary>Jobs 8, 14 to 19: walking, the friend and the pet, the chosen player, look and dog, the orbit.</summary>
 public class PlayerTests : SceneTest

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using Utiltiy;
 using Xunit;
+using static HouseScene;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -24,11 +25,6 @@ public abstract class SceneTest
 		m_Walker = Make("Walker", null);
 		m_Walker.tag = "Player";
 		m_Walker.AddComponent<BoxCollider>();
-	}
-
-	protected static GameObject Make(string name, GameObject parent, bool active = true)
-	{
-		return HouseScene.Make(name, parent, active);
 	}
 
 	protected static void Seconds(float seconds)
