@@ -18,6 +18,7 @@ public class DoubleCheck : MonoBehaviour {
 	public void StartCountDown()
 	{
 		count = true;
+		PlayerEntered = false;
 	}
 	// Update is called once per frame
 	void Update () {

@@ -20,6 +20,7 @@ public class EnterLawn : MonoBehaviour {
 				// The black screen is shown before the areas swap and the player moves, so the
 				// switch happens behind it.
 				blackScreen.gameObject.SetActive(true);
+				blackScreen.CrossFadeAlpha (1.0f, 0.0f, true);
 				kitchen.SetActive(false);
 				lawn.SetActive(true);
 			    // The first child of this trigger marks where the player lands.
@@ -31,6 +32,7 @@ public class EnterLawn : MonoBehaviour {
 			else if(gameObject.name.Equals("EnterHouse"))
 			{
 				blackScreen.gameObject.SetActive(true);
+				blackScreen.CrossFadeAlpha (1.0f, 0.0f, true);
 				kitchen.SetActive(true);
 				lawn.SetActive(false);
 			    other.gameObject.transform.position = gameObject.transform.GetChild(0).transform.position;

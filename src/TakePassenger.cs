@@ -16,7 +16,8 @@ public class TakePassenger : MonoBehaviour
         if (other.gameObject.tag == "PlayerCar")
         {
             BlackPanel.SetActive(true);
-            StartCoroutine(fadeOut());
+            // Run on the black screen, as deactivating this object below would stop it.
+            blackScreen.StartCoroutine(fadeOut());
             helpingMale.SetActive(false);
             if (male != null){
                 male.SetActive(true);

@@ -7,7 +7,7 @@ namespace UnityEngine.UI
 		public string text = string.Empty;
 	}
 
-	public class Image : Behaviour
+	public class Image : MonoBehaviour
 	{
 		/// <summary>Stand-in only: the alpha it last faded to.</summary>
 		public float m_Alpha = 1.0f;

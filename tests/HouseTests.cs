@@ -84,6 +84,9 @@ public class HouseTests : SceneTest
 		Assert.False(room.activeInHierarchy);
 		Assert.False(Open("inside"));
 		Assert.True(m_Door.transform.FindChild("Outside").gameObject.activeInHierarchy);
+		Enter(m_Door.transform.FindChild("Outside"), m_Walker);
+		Seconds(10.2f);
+		Assert.False(room.activeInHierarchy);
 	}
 
 	[Fact]
@@ -166,6 +169,7 @@ public class HouseTests : SceneTest
 		Assert.True(kitchen.activeInHierarchy);
 		Assert.False(lawn.activeInHierarchy);
 		Assert.Equal(new Vector3(0, 0, 5), m_Walker.transform.position);
+		Assert.Equal(1.0f, black.m_Alpha);
 	}
 
 	[Fact]
