@@ -22,11 +22,6 @@ public interface EnterIntoTrigger{
 /// specifics, and sets the task text.
 /// </summary>
 public class LevelManager : MonoBehaviour, EnterIntoTrigger {
-    /// <summary>
-    /// Equals 10. Triggered also compares it with LevelState.CurrentLevel to pick level ten.
-    /// </summary>
-    private const int PLAYER = 10;
-
     [Header("Level One Items")]
     public GameObject m_l1playerPosition;
     public GameObject m_l1Objects, m_l1Specifics;
@@ -304,7 +299,7 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger {
             m_l9Specifics.transform.GetChild(1).gameObject.SetActive(true);
         }
 
-        else if (LevelState.CurrentLevel == PLAYER){
+        else if (LevelState.CurrentLevel == 10){
             m_l10Specifics.transform.GetChild(0).gameObject.SetActive(false);
             m_l10Specifics.transform.GetChild(1).gameObject.SetActive(true);
             m_Fire = m_l10Specifics.transform.GetChild(1).transform.GetChild(1).gameObject;
